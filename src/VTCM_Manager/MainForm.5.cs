@@ -394,13 +394,6 @@ namespace VTCM_Manager
             LoadChart2();
         }
 
-        class PointD
-        {
-            public double X { get; internal set; }
-            public double Y { get; internal set; }
-            public PointD(double x, double y) { X = x; Y = y; }
-        }
-
         /// <summary>
         /// Converts a mouse position in pixels into axis values. The steps go from chart percent to
         /// chart-area percent to inner-plot fraction to the current scale view. Points outside the

@@ -853,7 +853,7 @@ namespace VTCM_Manager
              }
              // A command is sent only when a case built one.
              if(sParm.Length > 0) {
-                 this.sendMessage(sParm);
+                 sendMessage(sParm);
              }
         }
 		//--------------------------------------------------------------------------------------------------------------------------->>>

@@ -53,6 +53,24 @@ namespace VTCM_Manager
             public string MsgID;
             public int DL;
             public string data;
+
+            public CanData(string sMsgID)
+            {
+                doRefresh = false;
+                MsgID = sMsgID;
+                DL = 0;
+                data = null;
+            }
+        }
+
+        /// <summary>
+        /// Slots of the monitor data array read by the gear bars: MPH, the actual and the target gear
+        /// </summary>
+        private enum COUNTERS
+        {
+            MED_RPM = 8,
+            GEAR = 16,
+            TCC = 17
         }
 
         private delegate int GetCanListIndexDelegate(string id);
@@ -272,8 +290,8 @@ namespace VTCM_Manager
             }
             string name = Str.GetAssignVal(b.Tag.ToString(), "A=", false, ";");
             string sLat = Str.GetAssignVal(b.Tag.ToString(), "T=", false, ";");
-            int iRise = Str.GetAssignVal_Int(b.Tag.ToString(), "I=", ";", 99);
-            int iStage = Str.GetAssignVal_Int(b.Tag.ToString(), "S=", ";");
+            int iRise = Str.GetAssignVal_Int(b.Tag.ToString(), "I=", ";", 99, 0);
+            int iStage = Str.GetAssignVal_Int(b.Tag.ToString(), "S=", ";", 99, 0);
             double dTemp;
 
             // process USF Bias values
