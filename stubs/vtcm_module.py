@@ -1,5 +1,5 @@
-#!/usr/bin/env python3
-"""Stand-in for the VTCM module: speaks the module's side of the serial protocol on a pseudo-terminal linked at /dev/ttyUSB<N>.
+# Stand-in for the VTCM module (a device): speaks the module's side of the serial protocol on a pty.
+"""Speaks the module's side of the serial protocol on a pseudo-terminal linked at /dev/ttyUSB<N>.
 
 It prints and answers VTCM Manager's commands ("CMD;\\r\\n") from its own state and, while the port is open, sends
 readings of its simulated vehicle a few times a second. A line typed on standard input is sent as it is.

@@ -512,7 +512,7 @@ namespace VTCM_Manager
             // WriteLogDisplayName is set as a side effect whenever a name is produced.
             if (sFileName.Length > 0) {
                 WriteLogDisplayName = sFileName;
-                sPath = sPath + '\\' + sFileName;
+                sPath = Path.Combine(sPath, sFileName);
             }
             
             return sPath;

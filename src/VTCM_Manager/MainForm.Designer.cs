@@ -1787,16 +1787,16 @@ namespace VTCM_Manager
             // 
             // menuSendTextBox
             // 
-            this.menuSendTextBox.AutoSize = false;
             this.menuSendTextBox.Name = "menuSendTextBox";
             this.menuSendTextBox.Size = new System.Drawing.Size(200, 23);
+            this.menuSendTextBox.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
             this.menuSendTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.menuSendTextBox_KeyPress);
             // 
             // menuSendTextBox1
             // 
-            this.menuSendTextBox1.AutoSize = false;
             this.menuSendTextBox1.Name = "menuSendTextBox1";
             this.menuSendTextBox1.Size = new System.Drawing.Size(150, 23);
+            this.menuSendTextBox1.TextBox.MinimumSize = new System.Drawing.Size(150, 0);
             this.menuSendTextBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.menuSendTextBox1_KeyPress);
             // 
             // menuLogs
@@ -1858,9 +1858,9 @@ namespace VTCM_Manager
             // 
             // menuAppSizeCustomVal
             // 
-            this.menuAppSizeCustomVal.AutoSize = false;
             this.menuAppSizeCustomVal.Name = "menuAppSizeCustomVal";
             this.menuAppSizeCustomVal.Size = new System.Drawing.Size(100, 23);
+            this.menuAppSizeCustomVal.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
             // 
             // menuSave
             // 
