@@ -115,6 +115,8 @@ sealed class App : IDisposable
 
     public void Click(string item) { Ctl<ToolStripItem>(item).PerformClick(); }
 
+    public void ShowTab(string page) { Ctl<TabControl>("tabControl1").SelectedTab = Ctl<TabPage>(page); }
+
     /// <summary>Hovers Serial Port > Connect, picks the module's port and waits for its state.</summary>
     public void Connect(Module module)
     {

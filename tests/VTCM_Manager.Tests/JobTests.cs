@@ -130,6 +130,11 @@ public class JobTests
             app.Click("menuCancel");
             Assert.Equal(130, mph.Value);
         }
+        using (App app = new App(fresh: false))
+        {
+            app.Ctl<TabControl>("tabControl2").SelectedIndex = 0;
+            Assert.Equal(130, app.Ctl<NumericUpDown>("nud_MaxMPH").Value);
+        }
     }
 
     [Fact]
@@ -168,7 +173,7 @@ public class JobTests
         {
             app.Connect(module);
             app.Mode(1);
-            app.Ctl<TabControl>("tabControl1").SelectedTab = app.Ctl<TabPage>("tab_SettingsChart");
+            app.ShowTab("tab_SettingsChart");
             Chart chart = app.Ctl<Chart>("chart1");
             Assert.True(Harness.Pump(() => chart.Series[1].Points.Count == 100 && chart.Series[1].Points[20].Tag != null));
             Harness.Call(chart, "OnMouseDown", Harness.Mouse(MouseButtons.Left, Harness.Pixel(chart, 20, 20)));
@@ -241,7 +246,7 @@ public class JobTests
             using (App app = new App())
             {
                 app.Connect(module);
-                app.Ctl<TabControl>("tabControl1").SelectedTab = app.Ctl<TabPage>("tab_VTCM_Sniffer");
+                app.ShowTab("tab_VTCM_Sniffer");
                 app.Click("cAN1MsgsToolStripMenuItem");
                 ListBox ids = app.Ctl<ListBox>("listBoxMsgs");
                 Assert.True(Harness.Pump(() => ids.Items.Count == 3));
@@ -266,7 +271,7 @@ public class JobTests
         using (App app = new App())
         {
             app.Connect(module);
-            app.Ctl<TabControl>("tabControl1").SelectedTab = app.Ctl<TabPage>("tab_VTCM_Graph");
+            app.ShowTab("tab_VTCM_Graph");
             app.Type("menuSendTextBox1", "RPM=50");
             Assert.True(Harness.Pump(() => Harness.Get<int>(app.Ctl<object>("gdRpm"), "nX1") > 3));
             TrackBar scale = app.Ctl<TrackBar>("tb_GraphScaleW");
@@ -324,7 +329,7 @@ public class JobTests
         bool developer = Environment.UserName == "devuser";
         using (App app = new App())
         {
-            app.Ctl<TabControl>("tabControl1").SelectedTab = app.Ctl<TabPage>("tab_SettingsChart");
+            app.ShowTab("tab_SettingsChart");
             Assert.Equal(developer, app.Ctl<TabControl>("tabControl1").TabPages.Contains(app.Ctl<TabPage>("tab_Testing")));
             Assert.Equal(developer, app.Ctl<TabControl>("tabControl3").TabPages.Contains(app.Ctl<TabPage>("tab_OthSettings")));
             Assert.Equal(developer, app.Ctl<CheckBox>("cb_mbedTest").Visible);

@@ -101,7 +101,7 @@ public class RulesTests
         {
             app.Connect(module);
             app.Mode(2);
-            app.Ctl<TabControl>("tabControl1").SelectedTab = app.Ctl<TabPage>("tab_SettingsChart");
+            app.ShowTab("tab_SettingsChart");
             Chart chart = app.Ctl<Chart>("chart1");
             Assert.True(Harness.Pump(() => chart.Series[2].Points.Count == 100));
             Assert.Equal(40, chart.Series[2].Points[15].YValues[0]);
@@ -125,7 +125,7 @@ public class RulesTests
         {
             app.Connect(module);
             app.Mode(1);
-            app.Ctl<TabControl>("tabControl1").SelectedTab = app.Ctl<TabPage>("tab_SettingsChart");
+            app.ShowTab("tab_SettingsChart");
             Chart chart = app.Ctl<Chart>("chart1");
             app.Ctl<CheckBox>("cb_mbedTest").Checked = true;
             app.Ctl<Button>("cmd_RefreshChart_Firm").PerformClick();
