@@ -11,10 +11,9 @@ GEAR_SETS = ("USFR1", "USFR2", "USFR3", "USFB1", "USFB2", "USFB3", "USF_MIN", "U
 
 def mode_defaults(n):
     """The settings a mode starts with; every value changes with the commands the program sends."""
-    s = {"US": [15 + 5 * (n - 1) + 15 * i for i in range(4)], "USFR1": [20] * 4, "USFR2": [50] * 4, "USFR3": [80] * 4,
-         "USFB1": [0.0] * 4, "USFB2": [0.0] * 4, "USFB3": [0.0] * 4, "USF_MIN": [20.0 + 5 * i for i in range(4)],
-         "USF_MID": [50.0 + 5 * i for i in range(4)], "USF_MAX": [90.0] * 4, "RAMP_START": 20, "RAMP_END": 80, "RAMP_BIAS": 0.0}
-    return s
+    return {"US": [15 + 5 * (n - 1) + 15 * i for i in range(4)], "USFR1": [20] * 4, "USFR2": [50] * 4, "USFR3": [80] * 4,
+            "USFB1": [0.0] * 4, "USFB2": [0.0] * 4, "USFB3": [0.0] * 4, "USF_MIN": [20.0 + 5 * i for i in range(4)],
+            "USF_MID": [50.0 + 5 * i for i in range(4)], "USF_MAX": [90.0] * 4, "RAMP_START": 20, "RAMP_END": 80, "RAMP_BIAS": 0.0}
 
 
 class Module:

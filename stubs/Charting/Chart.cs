@@ -77,14 +77,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
             return new RectangleF(r.X + p.X * r.Width / 100, r.Y + p.Y * r.Height / 100, p.Width * r.Width / 100, p.Height * r.Height / 100);
         }
 
-        private static double XOf(Series s, int i)
-        {
-            return s.Points.All(p => p.XValue == 0) ? i + 1 : s.Points[i].XValue;
-        }
-
         private PointF ToPixel(ChartArea a, RectangleF plot, Series s, int i)
         {
-            return ToPixel(a, plot, XOf(s, i), s.Points[i].YValues[0]);
+            return ToPixel(a, plot, s.Points[i].XValue, s.Points[i].YValues[0]);
         }
 
         private static PointF ToPixel(ChartArea a, RectangleF plot, double x, double y)
@@ -103,7 +98,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 for (int i = 0; i < s.Points.Count; i++)
                 {
-                    minX = Math.Min(minX, XOf(s, i)); maxX = Math.Max(maxX, XOf(s, i));
+                    minX = Math.Min(minX, s.Points[i].XValue); maxX = Math.Max(maxX, s.Points[i].XValue);
                     minY = Math.Min(minY, s.Points[i].YValues[0]); maxY = Math.Max(maxY, s.Points[i].YValues[0]);
                 }
             }
@@ -390,9 +385,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Add(new DataPoint(xValue, yValue));
         }
 
+        /// <summary>A point without an X value takes its place in the series, 1, 2, 3...</summary>
         public void Add(params double[] y)
         {
-            Add(new DataPoint(0, y[0]));
+            Add(new DataPoint(Count + 1, y[0]));
         }
 
         protected override void InsertItem(int index, DataPoint item)
