@@ -220,7 +220,7 @@ public class strings
         _Index = 0;
 
         int _StartPos;
-        _StartPos = 0;
+        _StartPos = -1;
 
         int _StopPos;
         _StopPos = 0;
@@ -232,8 +232,7 @@ public class strings
             {
                 _Index = _Index + 1;
 
-                // If the index is never reached, _StartPos stays 0 and the span is taken from the
-                // first character.
+                // If the index is never reached, _StartPos stays -1 and the result is empty.
                 if (_Index == index)
                 {
                     _StartPos = _row;
@@ -243,7 +242,7 @@ public class strings
 
         // The stop is the first delimiter after the start marker, so nested markers are not
         // supported.
-        _StopPos = sString.IndexOf(sDelimiter, _StartPos);
+        _StopPos = sString.IndexOf(sDelimiter, Math.Max(_StartPos, 0));
 
         if (_StopPos == -1)
         {
@@ -259,8 +258,7 @@ public class strings
             _string = sString.Substring(_StartPos + 1, _StopPos - _StartPos - 1);
         }
 
-        // Strips leftover brackets, which can appear when no marker was found and the span began
-        // at the string start.
+        // Strips leftover brackets, which can appear when an entry has no closing delimiter.
         _string = _string.Replace("[", "").Replace("]", "");
 
 
@@ -273,11 +271,10 @@ public class strings
 
         _str = GetAssignValByIndex(sString, sAssignment, sDelimiter, index);
 
-        // A value that passes the double check but is not a whole number, like "3.5", throws in
-        // Convert.ToInt32.
+        // A value that is not a whole number, like "3.6", is rounded to the nearest int.
         if (strIsNumber(_str))
         {
-            return Convert.ToInt32(_str);
+            return Convert.ToInt32(Convert.ToDouble(_str));
         }
         else
             return 0;
@@ -316,7 +313,7 @@ public class strings
 
         if (isNumeric(_searchStr, System.Globalization.NumberStyles.Integer))
         {
-            _nbr = Convert.ToInt32(_searchStr);
+            _nbr = (int)Math.Min(Math.Max(Convert.ToDouble(_searchStr), iMin), iMax);
         }
 
         // The min check runs first, so if iMin exceeds iMax the result is iMax.
@@ -351,7 +348,7 @@ public class strings
 
         if (isNumeric(_searchStr, System.Globalization.NumberStyles.Float))
         {
-            _nbr = Convert.ToDecimal(_searchStr);
+            _nbr = decimal.Parse(_searchStr, System.Globalization.NumberStyles.Float);
         }
 
         if (_nbr < iMin)

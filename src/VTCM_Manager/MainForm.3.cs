@@ -410,7 +410,8 @@ namespace VTCM_Manager
                 if (sPort.Length > 0 && bPortExists(sPort))
                 {
                     _serialPort.PortName = sPort;
-                    _serialPort.Open();
+                    // A port that cannot be opened is reported and stays closed.
+                    try { _serialPort.Open(); } catch (Exception Exp) { MessageBox.Show(Exp.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error); }
                     ClearList();
                     // "V?" asks the device for its version; the VERSION reply marks the link as
                     // live.
@@ -502,7 +503,7 @@ namespace VTCM_Manager
             if (sVersion.Length > 0)
             {
                 bConected2Mbed = true;
-                tbData.AppendText("VTCM Found On Port..." + sPort + "\n");
+                tbData.AppendText("VTCM Found On Port..." + _serialPort.PortName + "\n");
                 System.Threading.Thread.Sleep(500);
                 tbData.AppendText(sMsg);
                 return true;
@@ -651,7 +652,7 @@ namespace VTCM_Manager
                             bConected2Mbed = true;
                             // The port that answered with a version is saved as the default for
                             // the next start.
-                            mgrIni.IniWriteValue("GENERAL", "PORT", sPort);
+                            mgrIni.IniWriteValue("GENERAL", "PORT", _serialPort.PortName);
                             // The config refresh request is sent only once per startup check.
                             if (bRunStartUpChecks)
                             {
@@ -1046,9 +1047,7 @@ namespace VTCM_Manager
             if (listBoxMsgs.InvokeRequired)
             {
                 GetCanListIndexDelegate d = new GetCanListIndexDelegate(getCanMsgIndex);                
-                // The value returned by the invoked call is discarded, so a cross-thread call
-                // always returns 0.
-                listBoxMsgs.Invoke(d, new object[] { id });
+                idx = (int)listBoxMsgs.Invoke(d, new object[] { id });
             }
             else
             {
@@ -1064,9 +1063,7 @@ namespace VTCM_Manager
             if (listBoxMsgs.InvokeRequired)
             {
                 GetCanListSelIndexDelegate d = new GetCanListSelIndexDelegate(getCanMsgSelIndex);
-                // The value returned by the invoked call is discarded, so a cross-thread call
-                // always returns 0.
-                listBoxMsgs.Invoke(d, new object[] { id });
+                idx = (int)listBoxMsgs.Invoke(d, new object[] { id });
             }
             else
             {

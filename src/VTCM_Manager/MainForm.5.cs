@@ -142,7 +142,7 @@ namespace VTCM_Manager
                 if (strIsNumber(sVal))
                 {
                     SetControlValue(sTag, sCtlPrefix + i.ToString(),
-                          Convert.ToInt32(sVal),
+                          Convert.ToInt32(Convert.ToDouble(sVal)),
                           ControlContainer);
                 }
             }
@@ -182,9 +182,9 @@ namespace VTCM_Manager
 
                     if (pV != null)
                     {
-                        // SetValue boxes the value as an int. It is assigned only where the
-                        // property's type accepts an int.
-                        pV.SetValue(p, iVal, null);
+                        // The int is converted to the property's type, e.g. decimal for a
+                        // NumericUpDown.
+                        pV.SetValue(p, Convert.ChangeType(iVal, pV.PropertyType), null);
                     }
                 }
             }

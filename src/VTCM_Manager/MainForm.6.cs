@@ -174,6 +174,7 @@ namespace VTCM_Manager
 		}
 
 		double dAppSize = 1;
+		double dAppliedSize = 1;
 
 		int RowCount      = 0;
 		int RowCountXport = 1000;
@@ -495,8 +496,8 @@ namespace VTCM_Manager
 			
 			_serialPort.PortName = sPort;
 		
-			// Open throws if the port cannot be opened, and nothing here catches it.
-			_serialPort.Open();
+			// A port that cannot be opened is reported and stays closed.
+			try { _serialPort.Open(); } catch (Exception Exp) {MessageBox.Show(Exp.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error); }
 			if(_serialPort.IsOpen){
 				// The terminal list is cleared before the version query, so the reply appears at
 				// the top.
@@ -525,6 +526,7 @@ namespace VTCM_Manager
 			Bitmap bmp = new Bitmap(sx, sy);
 			tab_VTCM_Monitor.DrawToBitmap(bmp, new Rectangle(0, 0, sx, sy));
 			bmp.Save(sFileName, System.Drawing.Imaging.ImageFormat.Bmp);
+			bmp.Dispose();
 		}
 
 		void menuCommandsRoot_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)

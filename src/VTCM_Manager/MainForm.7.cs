@@ -621,8 +621,7 @@ namespace VTCM_Manager
 
 			MessageBox.Show(mdSave.USF_MIN + ": " + mdChart.USF_MIN);
             string sData = GetDeskTopPath("FirmGraph", ".bmp", true);
-            // The file is given a .bmp name but the content is written as PNG.
-            chart1.SaveImage(sData, ChartImageFormat.Png);
+            chart1.SaveImage(sData, ChartImageFormat.Bmp);
 		}
 		private void rbFClick(object sender, System.EventArgs e)
 		{

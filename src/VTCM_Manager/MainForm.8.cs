@@ -420,8 +420,8 @@ namespace VTCM_Manager
         // adj app size wholesale
         private void menuAppSizePlus_Click(object sender, EventArgs e)
         {
-            // dAppSize changes in 5% steps and is passed on as the scale factor, then stored in
-            // the ini file.
+            // dAppSize changes in 5% steps; the controls are scaled from the size already applied
+            // to it, then it is stored in the ini file.
             dAppSize += 0.05;
             adjustAppSize(dAppSize);
         }// end func
@@ -436,7 +436,8 @@ namespace VTCM_Manager
         // make the adjustment
         private void adjustAppSize(double nAdj)
         {
-            ResizeControls(this, Color.Red, nAdj);
+            ResizeControls(this, Color.Red, nAdj / dAppliedSize);
+            dAppliedSize = nAdj;
             // The form is sized from the already-resized tab controls; nAdj is not used for that.
             ResizeMainForm(nAdj + 0.01);
             // write file
@@ -699,7 +700,7 @@ namespace VTCM_Manager
             decimal dDiff = 0;
 
             // Negative ranges are shifted up by |iMin| so the division works on non-negative
-            // values; iVal itself, not iVal-iMin, is divided by the span.
+            // values; iVal-iMin is divided by the span.
             if (iMin < 0) {
                 dDiff = Math.Abs(iMin);
             }
@@ -713,7 +714,7 @@ namespace VTCM_Manager
                 return 0;
             }
 
-            decimal dVal = (decimal)iVal;
+            decimal dVal = (decimal)iVal - iMin;
             decimal dResult = dVal / (iMax - iMin) * 100;
             dResult = (decimal)((int)dResult);
 
@@ -837,10 +838,10 @@ namespace VTCM_Manager
             iMax += dDiff;
 
             // get the increment size
-            decimal dPct = iMax / iScale;
+            decimal dPct = (iMax - iMin) / iScale;
 
             // the trick here is to figure out how to weight the output value
-            decimal dResult = (iVal * dPct) - dDiff;
+            decimal dResult = (iVal * dPct) + iMin - dDiff;
 
             iMin -= dDiff;
             iMax -= dDiff;

@@ -258,7 +258,7 @@ namespace VTCM_Manager
             if (sp == null)
                 return;
             sMessage += ";\r\n";
-            // Only a closed port is reported, by a line in the terminal text box.
+            // A closed port or a failed write is reported by a line in the terminal text box.
             if (!sp.IsOpen)
             {
                 tb.AppendText("COMPORT Is Not Open...\r\n");
@@ -269,8 +269,9 @@ namespace VTCM_Manager
                 {
                     sp.Write(sMessage);
                 }
-                catch (Exception)
+                catch (Exception Exp)
                 {
+                    tb.AppendText(Exp.Message + "\r\n");
                 }
             }
         }
@@ -380,6 +381,7 @@ namespace VTCM_Manager
             Bitmap bm = new Bitmap(w, h);
             tab_VTCM_Graph.DrawToBitmap(bm, new Rectangle(0, 0, w, h));
             bm.Save(dt, System.Drawing.Imaging.ImageFormat.Bmp);
+            bm.Dispose();
         }
 
         /// <summary>
@@ -688,7 +690,7 @@ namespace VTCM_Manager
 
             g.Clear(System.Drawing.Color.DimGray);
             int i = iMax - iMin;
-            iVal = GetPctValue(0, nPW, GetPct(0, i, iVal));
+            iVal = GetPctValue(0, nPW, GetPct(0, i, iVal - iMin));
             g.FillRectangle(System.Drawing.Brushes.Red, 0, 0, iVal, nPH);
         }
 

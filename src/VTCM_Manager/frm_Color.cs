@@ -190,11 +190,12 @@ namespace VTCM_Manager
             if (!MainForm.sp.IsOpen) {	
                 MainForm.tb.AppendText("COMPORT Is Not Open...\r\n");
             } else {
-                // Write failures are swallowed, so a lost message leaves no trace.
+                // A write failure is noted in MainForm.tb too.
                 try {
                     MainForm.sp.Write(sMessage);
-                } catch (Exception) 
+                } catch (Exception Exp) 
                 {
+                    MainForm.tb.AppendText(Exp.Message + "\r\n");
                 }
             }
         }

@@ -99,15 +99,15 @@ namespace VTCM_Manager {
             // Each command is terminated with ";" and CRLF as the frame delimiter.
             sMessage = sMessage + ";\r\n";
 
-            // When the port is closed the message is dropped with a note in the log box; write
-            // errors are swallowed.
+            // When the port is closed or the write fails, the message is dropped with a note in
+            // the log box.
             if (!MainForm.sp.IsOpen) {
                 MainForm.tb.AppendText("COMPORT Is Not Open...\r\n");
             } else {
                 try {
                     // broadcast the frame
                     MainForm.sp.Write(sMessage);
-                } catch (Exception) { }
+                } catch (Exception Exp) { MainForm.tb.AppendText(Exp.Message + "\r\n"); }
             }
         }// END FUNC
 

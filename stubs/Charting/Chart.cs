@@ -9,7 +9,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public enum SeriesChartType { Line, Column }
     public enum MarkerStyle { None, Circle }
     public enum ChartElementType { Nothing, DataPoint }
-    public enum ChartImageFormat { Png }
+    public enum ChartImageFormat { Bmp }
     public enum LabelMarkStyle { None }
 
     /// <summary>
@@ -61,7 +61,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             using (Bitmap bm = new Bitmap(Math.Max(1, Width), Math.Max(1, Height)))
             {
                 using (Graphics g = Graphics.FromImage(bm)) Draw(g);
-                bm.Save(imageFileName, ImageFormat.Png);
+                bm.Save(imageFileName, ImageFormat.Bmp);
             }
         }
 

@@ -72,6 +72,22 @@ static class Harness
 
     public static void Pump(double seconds) { Pump(() => false, seconds); }
 
+    /// <summary>Runs the action, answering each modal box it shows with OK; returns their captions.</summary>
+    public static List<string> Answering(Action action)
+    {
+        List<string> captions = new List<string>();
+        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { captions.Add(box.Text); box.Close(); }
+            };
+            timer.Start();
+            action();
+        }
+        return captions;
+    }
+
     public static string Ini(string file, string section, string key)
     {
         return new IniFile(Path.Combine(Dir, file)).IniReadValue(section, key);
@@ -117,12 +133,18 @@ sealed class App : IDisposable
 
     public void ShowTab(string page) { Ctl<TabControl>("tabControl1").SelectedTab = Ctl<TabPage>(page); }
 
-    /// <summary>Hovers Serial Port > Connect, picks the module's port and waits for its state.</summary>
-    public void Connect(Module module)
+    /// <summary>Hovers Serial Port > Connect and picks the port.</summary>
+    public void Pick(string port)
     {
         ToolStripMenuItem connect = Ctl<ToolStripMenuItem>("menuSerialPortConnect");
         Harness.Call(connect, "OnMouseEnter", EventArgs.Empty);
-        connect.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == module.Port).PerformClick();
+        connect.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == port).PerformClick();
+    }
+
+    /// <summary>Picks the module's port and waits for its state.</summary>
+    public void Connect(Module module)
+    {
+        Pick(module.Port);
         Assert.True(Harness.Pump(() => MainForm.vtcm.KEY_Position == "OUT"), "no reply from the module");
     }
 

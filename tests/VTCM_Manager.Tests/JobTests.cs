@@ -29,8 +29,12 @@ public class JobTests
     {
         using (Module module = new Module())
         {
+            // A listed port that is not a serial device cannot be opened.
+            string broken = module.Port + "0";
+            File.WriteAllText(broken, "");
             using (App app = new App())
             {
+                Assert.Equal(new[] { "ERROR" }, Harness.Answering(() => app.Pick(broken)));
                 app.Connect(module);
                 Assert.True(module.Got("V?"));
                 Assert.True(module.Got("CONFIG_REFRESH"));
@@ -45,6 +49,14 @@ public class JobTests
                 Assert.True(app.Ctl<System.IO.Ports.SerialPort>("_serialPort").IsOpen);
                 Assert.True(Harness.Pump(() => app.Ctl<ToolStripMenuItem>("menuSerialPortRoot").Text == "( " + module.Port + " )"));
             }
+            new IniFile(Path.Combine(Harness.Dir, "VTCM_Manager.txt")).IniWriteValue("GENERAL", "PORT", broken);
+            App failed = null;
+            Assert.Equal(new[] { "ERROR" }, Harness.Answering(() => failed = new App(fresh: false)));
+            using (failed)
+            {
+                Assert.False(failed.Ctl<System.IO.Ports.SerialPort>("_serialPort").IsOpen);
+            }
+            File.Delete(broken);
         }
     }
 
@@ -309,7 +321,7 @@ public class JobTests
     }
 
     [Fact]
-    public void AppSize_PlusGrowsTheWindowAndIsSavedAndAMonitorPictureGoesToTheDesktop()
+    public void AppSize_PlusGrowsAndMinusShrinksTheWindowTheSizeIsSavedAndAMonitorPictureGoesToTheDesktop()
     {
         using (App app = new App())
         {
@@ -317,6 +329,9 @@ public class JobTests
             app.Click("menuAppSizePlus");
             Assert.Equal((int)(width * 1.05), app.Ctl<TabControl>("tabControl1").Width);
             Assert.Equal("1.05", Harness.Ini("VTCM_Manager.txt", "GENERAL", "APP_SIZE"));
+            app.Click("menuAppSizeMinus");
+            Assert.InRange(app.Ctl<TabControl>("tabControl1").Width, width - 1, width);
+            Assert.Equal("1", Harness.Ini("VTCM_Manager.txt", "GENERAL", "APP_SIZE"));
             int pictures = Directory.GetFiles(Harness.Desktop, "TestRun_*.bmp").Length;
             Harness.Call(app.Ctl<TabPage>("tab_VTCM_Monitor"), "OnDoubleClick", EventArgs.Empty);
             Assert.Equal(pictures + 1, Directory.GetFiles(Harness.Desktop, "TestRun_*.bmp").Length);

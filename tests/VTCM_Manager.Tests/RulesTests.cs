@@ -32,6 +32,31 @@ public class RulesTests
     }
 
     [Fact]
+    public void BracketedLists_AnEntryPastTheEndIsEmptyAFractionIsReadAndABigValueIsClamped()
+    {
+        Assert.Equal("25", MainForm.Str.GetAssignValByIndex("0[20]1[25]", "[", "]", 2));
+        Assert.Equal("", MainForm.Str.GetAssignValByIndex("0[20]1[25]", "[", "]", 3));
+        Assert.Equal("", MainForm.Str.GetAssignValByIndex("[20][25]", "[", "]", 0));
+        Assert.Equal(20, MainForm.Str.GetAssignValByIndex_Int32("0[20.4]", "[", "]", 1));
+        Assert.Equal(99, MainForm.Str.GetAssignVal_Int("I=99999999999;", "I=", ";", 99, 0));
+    }
+
+    [Fact]
+    public void ControlValues_ABoxTakesAListEntryAndPercentsCountFromTheRangeStart()
+    {
+        using (App app = new App())
+        {
+            Panel panel = new Panel();
+            NumericUpDown box = new NumericUpDown { Name = "nud_S0", Tag = "MODE" };
+            panel.Controls.Add(box);
+            Harness.Call(app.Form, "SetControlArrayValues", "0[5]", "MODE", "nud_S", panel, 1);
+            Assert.Equal(5, box.Value);
+            Assert.Equal(50, Harness.Call(app.Form, "GetPct_Dec", 10m, 110m, 60m));
+            Assert.Equal(60m, Harness.Call(app.Form, "GetScaleValue_Dec", 10m, 110m, 50m, 100));
+        }
+    }
+
+    [Fact]
     public void MissingSettingsFile_WarnsAndKeepsSaveOff()
     {
         using (App app = new App(missing: "MODE2.txt"))
