@@ -45,7 +45,7 @@ public class IniFile   // INI File Handling
         System.Text.StringBuilder temp = new System.Text.StringBuilder(255);
 
         // A missing key or file yields an empty string, since the default passed is "".
-        int i = GetPrivateProfileString(Section, Key, "", temp,
+        GetPrivateProfileString(Section, Key, "", temp,
                                         255, this.path);
 
         return temp.ToString();

@@ -110,10 +110,8 @@ namespace VTCM_Manager
         void SetF_MODEControlValues(bool bSendMsg)
         {
             bAllowSendMsg = bSendMsg;
-            string sValues = "";
 
             vScrollSet1.Visible = false;
-            sValues = "";
 
             bAllowSendMsg = true;
         }
@@ -362,7 +360,7 @@ namespace VTCM_Manager
             string sDfault = null)
         {
             string sVal = "";
-            int iVal = (int)0;
+            int iVal = 0;
 
             if (sDfault != null && sDfault.ToUpper() == "FALSE")
                 sDfault = "0";
@@ -685,11 +683,6 @@ namespace VTCM_Manager
             int ImmovableFirm = Str.GetAssignValByIndex_Int32(mdSave.USFR1, "[", "]", csIndex);
             int RentrantFirm = Str.GetAssignValByIndex_Int32(mdSave.USFR2, "[", "]", csIndex);
             int KickDownFirm = Str.GetAssignValByIndex_Int32(mdSave.USFR3, "[", "]", csIndex);
-
-            double iDensity = 0.5;
-            int iFirmMid1 = (int)(ImmovableFirm * iDensity);
-            int iFirmMid2 = (int)(ImmovableFirm + (RentrantFirm - ImmovableFirm) * iDensity);
-            int iFirmMid3 = (int)(RentrantFirm + (KickDownFirm - RentrantFirm) * iDensity);
 
             int iCount = -1;
             string sVal = "FV" + csIndex.ToString() + "=";

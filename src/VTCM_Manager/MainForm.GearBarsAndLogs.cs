@@ -74,7 +74,6 @@ namespace VTCM_Manager
 
 				int bt = nPH + 2;
 
-				int mid = GetPctValue(0, nPH, 50);
 				g.DrawLine(new Pen(Color.Orange, 3), 0, tHeight, nPW, tHeight);
 				int nt = 0;
 				if (Index == nGear)

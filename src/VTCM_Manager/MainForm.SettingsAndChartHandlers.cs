@@ -32,7 +32,7 @@ namespace VTCM_Manager
 						// In percentage modes the trackbar position is derived from where the box
 						// value sits between the box's Minimum and Maximum, so changing those
 						// limits moves the bar for the same value.
-						tb_S1.Value = (int)GetPct_Dec(nud_S1.Minimum, nud_S1.Maximum, nud_S1.Value);
+						tb_S1.Value = GetPct_Dec(nud_S1.Minimum, nud_S1.Maximum, nud_S1.Value);
 					}
 					// At most one radio button is checked, so only one of these assignments takes
 					// effect. If none matches, the string stays empty and nothing is sent.
@@ -71,7 +71,7 @@ namespace VTCM_Manager
 					}
 					else
 					{
-						tb_S2.Value = (int)GetPct_Dec(nud_S2.Minimum, nud_S2.Maximum, nud_S2.Value);
+						tb_S2.Value = GetPct_Dec(nud_S2.Minimum, nud_S2.Maximum, nud_S2.Value);
 					}
 					if ((rbSetS_MPH.Checked == true))
 					{
@@ -106,7 +106,7 @@ namespace VTCM_Manager
 					}
 					else
 					{
-						tb_S3.Value = (int)GetPct_Dec(nud_S3.Minimum, nud_S3.Maximum, nud_S3.Value);
+						tb_S3.Value = GetPct_Dec(nud_S3.Minimum, nud_S3.Maximum, nud_S3.Value);
 					}
 					if ((rbSetS_MPH.Checked == true))
 					{
@@ -141,7 +141,7 @@ namespace VTCM_Manager
 					}
 					else
 					{
-						tb_S4.Value = (int)GetPct_Dec(nud_S4.Minimum, nud_S4.Maximum, nud_S4.Value);
+						tb_S4.Value = GetPct_Dec(nud_S4.Minimum, nud_S4.Maximum, nud_S4.Value);
 					}
 					if ((rbSetS_MPH.Checked == true))
 					{
@@ -175,7 +175,7 @@ namespace VTCM_Manager
 				case "tb_S1":
 					if ((rbSetS_MPH.Checked == true))
 					{
-						nud_S1.Value = (decimal)(tb_S1.Value);
+						nud_S1.Value = tb_S1.Value;
 					}
 					else
 					{
@@ -188,7 +188,7 @@ namespace VTCM_Manager
 				case "tb_S2":
 					if ((rbSetS_MPH.Checked == true))
 					{
-						nud_S2.Value = (int)(tb_S2.Value);
+						nud_S2.Value = tb_S2.Value;
 					}
 					else
 					{
@@ -199,7 +199,7 @@ namespace VTCM_Manager
 				case "tb_S3":
 					if ((rbSetS_MPH.Checked == true))
 					{
-						nud_S3.Value = (int)(tb_S3.Value);
+						nud_S3.Value = tb_S3.Value;
 					}
 					else
 					{
@@ -210,7 +210,7 @@ namespace VTCM_Manager
 				case "tb_S4":
 					if ((rbSetS_MPH.Checked == true))
 					{
-						nud_S4.Value = (int)(tb_S4.Value);
+						nud_S4.Value = tb_S4.Value;
 					}
 					else
 					{
@@ -289,7 +289,6 @@ namespace VTCM_Manager
 		}
 		private void ctl_Setting_Adjust_F(object sender, System.EventArgs e)
 		{
-			string sSrndSnd = "";
 		}
 		private void ctl_Setting_Adjust1(object sender, System.EventArgs e)
 		{
@@ -300,7 +299,6 @@ namespace VTCM_Manager
 			string sArray = Str.GetAssignVal(sID, "ID=", false, ";");
 			string iIndex = Str.GetAssignVal(sID, "INDEX=", false, ";");
 			int i = tb.Value;
-			string sData = "";
 			switch (sArray)
 			{
 				case "SET":

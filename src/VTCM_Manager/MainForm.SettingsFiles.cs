@@ -91,42 +91,38 @@ namespace VTCM_Manager {
         /// </summary>
         private void GetIniDataCom(bool bSendMsg) {
 
-            string n;
-            int j;
-
             comIni = new IniFile(LocalFilePath(comIniName));
             string sKEY = "VEHICLE";
 
             // Each control's own Maximum and Minimum are passed as bounds. SetIniCOMControls later
             // assigns these values to the same controls, and a NumericUpDown throws when given a
             // Value outside its range.
-            cdSave.RPM_MIN = cd.RPM_MIN = j = GetIniVal_Int(comIni, sKEY, "RPM_MIN", (int)nud_MinRPM.Maximum, (int)nud_MinRPM.Minimum);
-            cdSave.RPM_MAX = cd.RPM_MAX = j = GetIniVal_Int(comIni, sKEY, "RPM_MAX", (int)nud_MaxRPM.Maximum, (int)nud_MaxRPM.Minimum);
-            cdSave.MPH_MAX = cd.MPH_MAX = j = GetIniVal_Int(comIni, sKEY, "MPH_MAX", (int)nud_MaxMPH.Maximum, (int)nud_MaxMPH.Minimum);
+            cdSave.RPM_MIN = cd.RPM_MIN = GetIniVal_Int(comIni, sKEY, "RPM_MIN", (int)nud_MinRPM.Maximum, (int)nud_MinRPM.Minimum);
+            cdSave.RPM_MAX = cd.RPM_MAX = GetIniVal_Int(comIni, sKEY, "RPM_MAX", (int)nud_MaxRPM.Maximum, (int)nud_MaxRPM.Minimum);
+            cdSave.MPH_MAX = cd.MPH_MAX = GetIniVal_Int(comIni, sKEY, "MPH_MAX", (int)nud_MaxMPH.Maximum, (int)nud_MaxMPH.Minimum);
         
             // Gear ratios are kept as display text only and are never range-checked or parsed.
-            cdSave._1ST_GEAR = cd._1ST_GEAR = n = Str.FixNullStr(comIni.IniReadValue(sKEY, "1ST_GEAR").Replace(";", ""));
-            cdSave._2ND_GEAR = cd._2ND_GEAR = n = Str.FixNullStr(comIni.IniReadValue(sKEY, "2ND_GEAR").Replace(";", ""));
-            cdSave._3RD_GEAR = cd._3RD_GEAR = n = Str.FixNullStr(comIni.IniReadValue(sKEY, "3RD_GEAR").Replace(";", ""));
-            cdSave._4TH_GEAR = cd._4TH_GEAR = n = Str.FixNullStr(comIni.IniReadValue(sKEY, "4TH_GEAR").Replace(";", ""));
-            cdSave._5TH_GEAR = cd._5TH_GEAR = n = Str.FixNullStr(comIni.IniReadValue(sKEY, "5TH_GEAR").Replace(";", ""));
+            cdSave._1ST_GEAR = cd._1ST_GEAR = Str.FixNullStr(comIni.IniReadValue(sKEY, "1ST_GEAR").Replace(";", ""));
+            cdSave._2ND_GEAR = cd._2ND_GEAR = Str.FixNullStr(comIni.IniReadValue(sKEY, "2ND_GEAR").Replace(";", ""));
+            cdSave._3RD_GEAR = cd._3RD_GEAR = Str.FixNullStr(comIni.IniReadValue(sKEY, "3RD_GEAR").Replace(";", ""));
+            cdSave._4TH_GEAR = cd._4TH_GEAR = Str.FixNullStr(comIni.IniReadValue(sKEY, "4TH_GEAR").Replace(";", ""));
+            cdSave._5TH_GEAR = cd._5TH_GEAR = Str.FixNullStr(comIni.IniReadValue(sKEY, "5TH_GEAR").Replace(";", ""));
 
-            decimal x;
-            cdSave.REAR_GEAR = cd.REAR_GEAR = x = GetIniVal_Dec(comIni, sKEY, "REAR_GEAR", (decimal)nud_RearGR.Maximum, (decimal)nud_RearGR.Minimum);
-            cdSave.TIRE_DIA = cd.TIRE_DIA = x = GetIniVal_Dec(comIni, sKEY, "TIRE_DIA", (decimal)nud_TireDia.Maximum, (decimal)nud_TireDia.Minimum);
+            cdSave.REAR_GEAR = cd.REAR_GEAR = GetIniVal_Dec(comIni, sKEY, "REAR_GEAR", nud_RearGR.Maximum, nud_RearGR.Minimum);
+            cdSave.TIRE_DIA = cd.TIRE_DIA = GetIniVal_Dec(comIni, sKEY, "TIRE_DIA", nud_TireDia.Maximum, nud_TireDia.Minimum);
             
             sKEY = "APPS";            
   
             // The engage flags are bounded to 0..1, and the checkboxes treat only 1 as checked.
             // The default is "1" for the three engage flags and "0" for FIRM_DRIVE.
-            cdSave.AUTO_ENGAGE = cd.AUTO_ENGAGE = j = GetIniVal_Int(comIni, sKEY, "AUTO_ENGAGE", 1, 0, "1");
-            cdSave.FIRM_ENGAGE = cd.FIRM_ENGAGE = j = GetIniVal_Int(comIni, sKEY, "FIRM_ENGAGE", 1, 0, "1");
-            cdSave.SHIFT_ENGAGE = cd.SHIFT_ENGAGE = j = GetIniVal_Int(comIni, sKEY, "SHIFT_ENGAGE", 1, 0, "1");
-            cdSave.FIRM_DRIVE = cd.FIRM_DRIVE = j = GetIniVal_Int(comIni, sKEY, "FIRM_DRIVE", 1, 0, "0");
+            cdSave.AUTO_ENGAGE = cd.AUTO_ENGAGE = GetIniVal_Int(comIni, sKEY, "AUTO_ENGAGE", 1, 0, "1");
+            cdSave.FIRM_ENGAGE = cd.FIRM_ENGAGE = GetIniVal_Int(comIni, sKEY, "FIRM_ENGAGE", 1, 0, "1");
+            cdSave.SHIFT_ENGAGE = cd.SHIFT_ENGAGE = GetIniVal_Int(comIni, sKEY, "SHIFT_ENGAGE", 1, 0, "1");
+            cdSave.FIRM_DRIVE = cd.FIRM_DRIVE = GetIniVal_Int(comIni, sKEY, "FIRM_DRIVE", 1, 0, "0");
 
-            cdSave.PRD_FIRM = cd.PRD_FIRM = j = GetIniVal_Int(comIni, sKEY, "PRD_FIRM", (int)nud_AeFirmness.Maximum, (int)nud_AeFirmness.Minimum, "10");
+            cdSave.PRD_FIRM = cd.PRD_FIRM = GetIniVal_Int(comIni, sKEY, "PRD_FIRM", (int)nud_AeFirmness.Maximum, (int)nud_AeFirmness.Minimum, "10");
             // RPM_X has fixed bounds of 0..25 because it has no control to borrow limits from.
-            cdSave.RPM_X = cd.RPM_X = j = GetIniVal_Int(comIni, sKEY, "RPM_X", 25, 0, "10");
+            cdSave.RPM_X = cd.RPM_X = GetIniVal_Int(comIni, sKEY, "RPM_X", 25, 0, "10");
 
             SetMODEControlAttributes(bSendMsg);
         }
@@ -340,29 +336,29 @@ namespace VTCM_Manager {
 
             sKEY = "VTCM";
             // Apart from the colors and RPM, these values are not passed through Str.FixNullStr.
-            mdSave.RAMP = md.RAMP = s = modeIni.IniReadValue(sKEY, "RAMP").Replace(";", "");
-            mdSave.RAMP_START = md.RAMP_START = s = modeIni.IniReadValue(sKEY, "RAMP_START").Replace(";", "");
-            mdSave.RAMP_END = md.RAMP_END = s = modeIni.IniReadValue(sKEY, "RAMP_END").Replace(";", "");
-            mdSave.RAMP_BIAS = md.RAMP_BIAS = s = modeIni.IniReadValue(sKEY, "RAMP_BIAS").Replace(";", "");
-            mdSave.RISE = md.RISE = s = modeIni.IniReadValue(sKEY, "RISE").Replace(";", "");
-            mdSave.FLT = md.FLT = s = modeIni.IniReadValue(sKEY, "FLT").Replace(";", "");
-            mdSave.DS_PCT_MIN = md.DS_PCT_MIN = s = modeIni.IniReadValue(sKEY, "DS_PCT_MIN").Replace(";", "");
-            mdSave.DS_PCT_BRK = md.DS_PCT_BRK = s = modeIni.IniReadValue(sKEY, "DS_PCT_BRK").Replace(";", "");
-            mdSave.DS_PCT_MAX = md.DS_PCT_MAX = s = modeIni.IniReadValue(sKEY, "DS_PCT_MAX").Replace(";", "");
-            mdSave.US_RPM = md.US_RPM = s = Str.FixNullStr(modeIni.IniReadValue(sKEY, "RPM").Replace(";", ""));
+            mdSave.RAMP = md.RAMP = modeIni.IniReadValue(sKEY, "RAMP").Replace(";", "");
+            mdSave.RAMP_START = md.RAMP_START = modeIni.IniReadValue(sKEY, "RAMP_START").Replace(";", "");
+            mdSave.RAMP_END = md.RAMP_END = modeIni.IniReadValue(sKEY, "RAMP_END").Replace(";", "");
+            mdSave.RAMP_BIAS = md.RAMP_BIAS = modeIni.IniReadValue(sKEY, "RAMP_BIAS").Replace(";", "");
+            mdSave.RISE = md.RISE = modeIni.IniReadValue(sKEY, "RISE").Replace(";", "");
+            mdSave.FLT = md.FLT = modeIni.IniReadValue(sKEY, "FLT").Replace(";", "");
+            mdSave.DS_PCT_MIN = md.DS_PCT_MIN = modeIni.IniReadValue(sKEY, "DS_PCT_MIN").Replace(";", "");
+            mdSave.DS_PCT_BRK = md.DS_PCT_BRK = modeIni.IniReadValue(sKEY, "DS_PCT_BRK").Replace(";", "");
+            mdSave.DS_PCT_MAX = md.DS_PCT_MAX = modeIni.IniReadValue(sKEY, "DS_PCT_MAX").Replace(";", "");
+            mdSave.US_RPM = md.US_RPM = Str.FixNullStr(modeIni.IniReadValue(sKEY, "RPM").Replace(";", ""));
             
             sKEY = "SFC";
-            mdSave.USFR1 = md.USFR1 = s = modeIni.IniReadValue(sKEY, "USFR1").Replace(";", "");
-            mdSave.USFR2 = md.USFR2 = s = modeIni.IniReadValue(sKEY, "USFR2").Replace(";", "");
-            mdSave.USFR3 = md.USFR3 = s = modeIni.IniReadValue(sKEY, "USFR3").Replace(";", "");
-            mdSave.USFR1_BIAS = md.USFR1_BIAS = s = modeIni.IniReadValue(sKEY, "USFB1").Replace(";", "");
-            mdSave.USFR2_BIAS = md.USFR2_BIAS = s = modeIni.IniReadValue(sKEY, "USFB2").Replace(";", "");
-            mdSave.USFR3_BIAS = md.USFR3_BIAS = s = modeIni.IniReadValue(sKEY, "USFB3").Replace(";", "");
-            mdSave.USF_MIN = md.USF_MIN = s = modeIni.IniReadValue(sKEY, "USF_MIN").Replace(";", "");
-            mdSave.USF_MID = md.USF_MID = s = modeIni.IniReadValue(sKEY, "USF_MID").Replace(";", "");
-            mdSave.USF_MAX = md.USF_MAX = s = modeIni.IniReadValue(sKEY, "USF_MAX").Replace(";", "");
-            mdSave.DSF_PCT = md.DSF_PCT = s = modeIni.IniReadValue(sKEY, "DSF_PCT").Replace(";", "");
-            mdSave.MOD_PCT = md.MOD_PCT = s = modeIni.IniReadValue(sKEY, "MOD_PCT").Replace(";", "");
+            mdSave.USFR1 = md.USFR1 = modeIni.IniReadValue(sKEY, "USFR1").Replace(";", "");
+            mdSave.USFR2 = md.USFR2 = modeIni.IniReadValue(sKEY, "USFR2").Replace(";", "");
+            mdSave.USFR3 = md.USFR3 = modeIni.IniReadValue(sKEY, "USFR3").Replace(";", "");
+            mdSave.USFR1_BIAS = md.USFR1_BIAS = modeIni.IniReadValue(sKEY, "USFB1").Replace(";", "");
+            mdSave.USFR2_BIAS = md.USFR2_BIAS = modeIni.IniReadValue(sKEY, "USFB2").Replace(";", "");
+            mdSave.USFR3_BIAS = md.USFR3_BIAS = modeIni.IniReadValue(sKEY, "USFB3").Replace(";", "");
+            mdSave.USF_MIN = md.USF_MIN = modeIni.IniReadValue(sKEY, "USF_MIN").Replace(";", "");
+            mdSave.USF_MID = md.USF_MID = modeIni.IniReadValue(sKEY, "USF_MID").Replace(";", "");
+            mdSave.USF_MAX = md.USF_MAX = modeIni.IniReadValue(sKEY, "USF_MAX").Replace(";", "");
+            mdSave.DSF_PCT = md.DSF_PCT = modeIni.IniReadValue(sKEY, "DSF_PCT").Replace(";", "");
+            mdSave.MOD_PCT = md.MOD_PCT = modeIni.IniReadValue(sKEY, "MOD_PCT").Replace(";", "");
 
             // Both md and mdSave must be filled before the control values are set from them.
             SetS_MODEControlValues(bSendMsg);

@@ -377,10 +377,10 @@ namespace VTCM_Manager
                 w = C.Width;
 
                 //set control stats
-                C.Top = (int)((double)t * dSize);
-                C.Left = (int)((double)l * dSize);
-                C.Height = (int)((double)h * dSize);
-                C.Width = (int)((double)w * dSize);
+                C.Top = (int)(t * dSize);
+                C.Left = (int)(l * dSize);
+                C.Height = (int)(h * dSize);
+                C.Width = (int)(w * dSize);
 
                 // adjust the font size for this control
                 C.Font = ChangeFontSize(C.Font, C.Font.Size * (float)dSize);
@@ -714,9 +714,9 @@ namespace VTCM_Manager
                 return 0;
             }
 
-            decimal dVal = (decimal)iVal - iMin;
+            decimal dVal = iVal - iMin;
             decimal dResult = dVal / (iMax - iMin) * 100;
-            dResult = (decimal)((int)dResult);
+            dResult = (int)dResult;
 
             // check bounds
             if (dResult > 100) {
@@ -751,7 +751,7 @@ namespace VTCM_Manager
 
             // Result is scaled to [0,iScale] and truncated toward zero.
             decimal iResult = iVal / (iMax - iMin) * iScale;
-            iResult = (decimal)((int)iResult);
+            iResult = (int)iResult;
 
             return (int)iResult;
         }// END FUNC
@@ -965,10 +965,8 @@ namespace VTCM_Manager
                 return numToRound;
             }
 
-            int i1 = (int)(Math.Floor((double)numToRound / (double)multiple) * multiple);
-            int i2 = i1 + multiple;
-            int i3 = i2;
-            return i3;
+            int i1 = (int)(Math.Floor((double)numToRound / multiple) * multiple);
+            return i1 + multiple;
         }// END FUNC
 
         /// <summary>
@@ -1080,17 +1078,17 @@ namespace VTCM_Manager
                 // Example: cRampStart=1000, cRampPos=500, USE_MIN=40 gives GetPct 50, weighted
                 // 40*0.5*0.5=10, so nRf=0.10.
                 nRt = nRf = (float)((GetPctValue_flt(0, USE_MIN, GetPct(0, cRampStart, cRampPos), bUseWeightCurve)) / 100.0);
-                nRt = (float)GetBiasValue(0, cRampStart, cRampPos, USFR1_BIAS, nRt, 0, USE_MIN, bUseWeightCurve);
+                nRt = GetBiasValue(0, cRampStart, cRampPos, USFR1_BIAS, nRt, 0, USE_MIN, bUseWeightCurve);
             } else if (cRampPos <= cRampMid) {
                 bUseWeightCurve = false;
                 // Past the start segment the interpolation is unweighted; a segment's position
                 // percent is taken against its own start and end.
                 nRt = nRf = (float)((GetPctValue_flt(USE_MIN, USE_MID, GetPct(cRampStart, cRampMid, cRampPos), bUseWeightCurve)) / 100.0);
-                nRt = (float)GetBiasValue(cRampStart, cRampMid, cRampPos, USFR2_BIAS, nRt, USE_MIN, USE_MID, bUseWeightCurve);
+                nRt = GetBiasValue(cRampStart, cRampMid, cRampPos, USFR2_BIAS, nRt, USE_MIN, USE_MID, bUseWeightCurve);
             } else {
                 bUseWeightCurve = false;
                 nRt = nRf = (float)((GetPctValue_flt(USE_MID, USE_MAX, GetPct(cRampMid, cRampEnd, cRampPos), bUseWeightCurve)) / 100.0);
-                nRt = (float)GetBiasValue(cRampMid, cRampEnd, cRampPos, USFR3_BIAS, nRt, USE_MID, USE_MAX, bUseWeightCurve);
+                nRt = GetBiasValue(cRampMid, cRampEnd, cRampPos, USFR3_BIAS, nRt, USE_MID, USE_MAX, bUseWeightCurve);
             }
 
             nRes = nRt;

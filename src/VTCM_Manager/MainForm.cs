@@ -409,7 +409,6 @@ namespace VTCM_Manager
             int nX1;
             int nY;
             int nHY;
-            int nMY;
             int nGY;
             int nSY;
             int nMFY;
