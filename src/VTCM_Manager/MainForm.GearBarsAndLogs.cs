@@ -24,24 +24,24 @@ namespace VTCM_Manager
 
 			int Pw = (int)(nPW * 0.70);
 
-            // Bar height is the engine-speed share of nMonitorScale mapped onto the drawable
+            // Bar height is the speed share of nMonitorScale mapped onto the drawable
             // height; screen y grows downward, so it is negated and then offset by nPH to give the
             // top edge.
-            int tHeight = -GetPctValue(0, nPH, GetPct(0, nMax, data[(int)COUNTERS.MED_RPM]));
+            int tHeight = -GetPctValue(0, nPH, GetPct(0, nMax, data[(int)COUNTERS.MPH]));
 			tHeight = tHeight + nPH;
 			float lw = 4;
 
 			if (Index == 0)
 			{
-				// Index 0 is the engine-speed column; its marker and label are drawn only for
+				// Index 0 is the speed column; its marker and label are drawn only for
 				// values under three digits or below 100.
-				if (data[(int)COUNTERS.MED_RPM].ToString().Length < 3)
+				if (data[(int)COUNTERS.MPH].ToString().Length < 3)
 				{
 					g.DrawLine(new Pen(Color.White, 3), (int)(nPW * 0.75), tHeight, nPW, tHeight);
 				}
-				if (data[(int)COUNTERS.MED_RPM] < 100)
+				if (data[(int)COUNTERS.MPH] < 100)
 				{
-					g.DrawString(data[(int)COUNTERS.MED_RPM].ToString(),
+					g.DrawString(data[(int)COUNTERS.MPH].ToString(),
 					new Font("Arial", 36), Brushes.White, 0, tHeight - 30);
 				}
 			}

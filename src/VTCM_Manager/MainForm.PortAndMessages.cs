@@ -199,7 +199,7 @@ namespace VTCM_Manager
             DataVtcmMonitor[5] = vtcm.__DS32;
             DataVtcmMonitor[6] = vtcm.__DS43;
             DataVtcmMonitor[7] = vtcm.__DS54;
-            DataVtcmMonitor[8] = vtcm.__MPH;
+            DataVtcmMonitor[(int)COUNTERS.MPH] = vtcm.__MPH;
             DataVtcmMonitor[10] = vtcm.__RPM;
             DataVtcmMonitor[13] = vtcm.PEDAL_GAS;
             DataVtcmMonitor[14] = vtcm.PEDAL_GAS_FLT;
@@ -209,8 +209,8 @@ namespace VTCM_Manager
             DataVtcmMonitor[12] = vtcm.__RPM_MIN;
             // The brake state is stored as 1 for "ON" and 0 for anything else.
             DataVtcmMonitor[15] = Convert.ToInt32(vtcm.PEDAL_BRAKE == "ON");
-            DataVtcmMonitor[16] = GearNumber(vtcm.GRA);
-            DataVtcmMonitor[17] = GearNumber(vtcm.GRT);
+            DataVtcmMonitor[(int)COUNTERS.GEAR] = GearNumber(vtcm.GRA);
+            DataVtcmMonitor[(int)COUNTERS.TCC] = GearNumber(vtcm.GRT);
 
             // The monitor scale is reset to 100 on every refresh.
             nMonitorScale = 100;

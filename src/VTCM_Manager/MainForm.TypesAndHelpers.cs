@@ -68,7 +68,7 @@ namespace VTCM_Manager
         /// </summary>
         private enum COUNTERS
         {
-            MED_RPM = 8,
+            MPH = 8,
             GEAR = 16,
             TCC = 17
         }
